@@ -1,0 +1,5 @@
+namespace Melteria.RequestsPortal.ApprovalRequests;
+
+public class ApprovalRequestAppService : RequestsPortalAppService, IApprovalRequestAppService
+{
+}

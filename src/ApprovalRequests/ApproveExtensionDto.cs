@@ -1,0 +1,6 @@
+namespace Melteria.RequestsPortal.ApprovalRequests;
+
+public class ApproveExtensionDto
+{
+    public string? ApprovalNotes { get; set; }
+}

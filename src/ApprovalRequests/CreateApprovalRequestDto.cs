@@ -1,0 +1,17 @@
+using Melteria.Masterdata.Enums;
+
+namespace Melteria.RequestsPortal.ApprovalRequests;
+
+public class CreateApprovalRequestDto
+{
+    public string? PatientName { get; set; }
+    public string? PatientId { get; set; }
+    public string? PatientMobileNumber { get; set; }
+    public Guid InsuranceProviderId { get; set; }
+    public Guid ReferringPhysicianId { get; set; }
+    public VisitType VisitType { get; set; }
+    public Priority Priority { get; set; }
+    public DateTime RequestDate { get; set; }
+    public string? Notes { get; set; }
+    public List<FileDto>? AttachedFiles { get; set; }
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Application.Services;
+
+namespace Melteria.RequestsPortal.ApprovalRequests;
+
+public interface IApprovalRequestAppService : IApplicationService
+{
+}

@@ -1,0 +1,6 @@
+namespace Melteria.RequestsPortal.ApprovalRequests;
+
+public class SuspendApprovalRequestDto
+{
+    public string? Comment { get; set; }
+}

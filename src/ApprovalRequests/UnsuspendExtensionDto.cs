@@ -1,0 +1,6 @@
+namespace Melteria.RequestsPortal.ApprovalRequests;
+
+public class UnsuspendExtensionDto
+{
+    public string? Comment { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Melteria.RequestsPortal.Requests;
+
+public class RequestEntity
+{
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace Melteria.RequestsPortal;
+
+public class RequestsPortalDomainModule : AbpModule
+{
+}
