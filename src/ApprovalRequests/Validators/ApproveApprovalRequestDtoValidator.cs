@@ -27,14 +27,14 @@ public class ApproveApprovalRequestDtoValidator : AbstractValidator<ApproveAppro
     private static readonly string[] AllowedFileExtensions = { ".pdf", ".doc", ".docx", ".jpg", ".jpeg", ".png" };
 
     /// <summary>
-    /// DateTime.UtcNow is read once, when the rules are built, so the expiry check compares against
-    /// construction time, not validation time.
+    /// DateTime.UtcNow is read at each validation, so the expiry check compares against the time of
+    /// the call.
     /// </summary>
     public ApproveApprovalRequestDtoValidator(IStringLocalizer<RequestsPortalResource> localizer)
     {
         // Optional field validation: ApprovalExpiryDate must be in future if provided
         RuleFor(x => x.ApprovalExpiryDate)
-            .GreaterThan(DateTime.UtcNow)
+            .GreaterThan(_ => DateTime.UtcNow)
             .When(x => x.ApprovalExpiryDate.HasValue, ApplyConditionTo.AllValidators)
             .WithMessage(_ => localizer["ApprovalExpiryDateCannotBePast"]);
 

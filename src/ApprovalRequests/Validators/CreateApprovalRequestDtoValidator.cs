@@ -65,10 +65,9 @@ public class CreateApprovalRequestDtoValidator : AbstractValidator<CreateApprova
             .IsInEnum()
             .WithMessage(b => localizer["InvalidPriority"]);
 
-        // The limit is read once when the validator is built, so a long-lived instance compares
-        // against a stale time; one day of slack allows time-zone differences.
+        // The limit is read at each validation; one day of slack allows time-zone differences.
         RuleFor(x => x.RequestDate)
-            .LessThanOrEqualTo(DateTime.UtcNow.AddDays(1))
+            .LessThanOrEqualTo(_ => DateTime.UtcNow.AddDays(1))
             .WithMessage(b => localizer["RequestDateCannotBeFuture"]);
 
         // Notes are optional; the 1000-character limit applies only to non-blank text.

@@ -39,7 +39,7 @@ public class UnsuspendApprovalRequestDtoValidator : AbstractValidator<UnsuspendA
             .WithMessage(_ => localizer["FileIdRequired"])
             .Must(file => file == null || !string.IsNullOrWhiteSpace(file.Name))
             .WithMessage(_ => localizer["FileNameRequired"])
-            .Must(file => file == null || AllowedFileExtensions.Any(ext => file.Name.EndsWith(ext, StringComparison.OrdinalIgnoreCase)))
+            .Must(file => file == null || file.Name == null || AllowedFileExtensions.Any(ext => file.Name.EndsWith(ext, StringComparison.OrdinalIgnoreCase)))
             .WithMessage(_ => localizer["InvalidFileType"]);
     }
 }

@@ -53,11 +53,10 @@ public class UpdateApprovalRequestDetailsDtoValidator : AbstractValidator<Update
             .IsInEnum()
             .WithMessage(_ => localizer["InvalidPriority"]);
 
-        // DateTime.UtcNow is read once, when the validator is built, so the limit is fixed for
-        // that instance's lifetime. One day of slack lets local dates ahead of UTC pass; a
-        // validator built at noon UTC accepts dates up to noon UTC the next day.
+        // DateTime.UtcNow is read at each validation. One day of slack lets local dates ahead of
+        // UTC pass; a validation at noon UTC accepts dates up to noon UTC the next day.
         RuleFor(x => x.RequestDate)
-            .LessThanOrEqualTo(DateTime.UtcNow.AddDays(1))
+            .LessThanOrEqualTo(_ => DateTime.UtcNow.AddDays(1))
             .WithMessage(_ => localizer["RequestDateCannotBeFuture"]);
 
         // Null or blank notes are allowed; only longer text is limited to 1000 characters.
