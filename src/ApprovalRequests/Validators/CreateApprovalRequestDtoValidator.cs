@@ -32,61 +32,61 @@ public class CreateApprovalRequestDtoValidator : AbstractValidator<CreateApprova
     {
         RuleFor(x => x.PatientName)
             .NotEmpty()
-            .WithMessage(b => localizer["PatientNameRequired"])
+            .WithMessage(_ => localizer["PatientNameRequired"])
             .MaximumLength(100)
-            .WithMessage(b => localizer["PatientNameMaxLength"]);
+            .WithMessage(_ => localizer["PatientNameMaxLength"]);
 
         RuleFor(x => x.PatientId)
             .NotEmpty()
-            .WithMessage(b => localizer["PatientIdRequired"])
+            .WithMessage(_ => localizer["PatientIdRequired"])
             .MaximumLength(50)
-            .WithMessage(b => localizer["PatientIdMaxLength"]);
+            .WithMessage(_ => localizer["PatientIdMaxLength"]);
 
            // Length is checked only when a number is given; null or whitespace passes as optional.
            RuleFor(x => x.PatientMobileNumber)
             .MaximumLength(20)
-            .WithMessage(b => localizer["PatientMobileNumberMaxLength"])
+            .WithMessage(_ => localizer["PatientMobileNumberMaxLength"])
             .When(x => !string.IsNullOrWhiteSpace(x.PatientMobileNumber));
 
         RuleFor(x => x.InsuranceProviderId)
             .NotEmpty()
-            .WithMessage(b => localizer["InsuranceProviderRequired"]);
+            .WithMessage(_ => localizer["InsuranceProviderRequired"]);
 
         RuleFor(x => x.ReferringPhysicianId)
             .NotEmpty()
-            .WithMessage(b => localizer["ReferringPhysicianRequired"]);
+            .WithMessage(_ => localizer["ReferringPhysicianRequired"]);
 
         // IsInEnum rejects integer values cast to the enum that match no defined member.
         RuleFor(x => x.VisitType)
             .IsInEnum()
-            .WithMessage(b => localizer["InvalidVisitType"]);
+            .WithMessage(_ => localizer["InvalidVisitType"]);
 
         RuleFor(x => x.Priority)
             .IsInEnum()
-            .WithMessage(b => localizer["InvalidPriority"]);
+            .WithMessage(_ => localizer["InvalidPriority"]);
 
         // The limit is read at each validation; one day of slack allows time-zone differences.
         RuleFor(x => x.RequestDate)
             .LessThanOrEqualTo(_ => DateTime.UtcNow.AddDays(1))
-            .WithMessage(b => localizer["RequestDateCannotBeFuture"]);
+            .WithMessage(_ => localizer["RequestDateCannotBeFuture"]);
 
         // Notes are optional; the 1000-character limit applies only to non-blank text.
         RuleFor(x => x.Notes)
             .MaximumLength(1000)
-            .WithMessage(b => localizer["NotesMaxLength"])
+            .WithMessage(_ => localizer["NotesMaxLength"])
             .When(x => !string.IsNullOrWhiteSpace(x.Notes));
 
         // Validate documents collection only count 
         RuleFor(x => x.AttachedFiles)
             .Must(files => files == null || files.Count <= MaxDocumentCount)
-            .WithMessage(b => localizer["MaxSupportingDocumentsExceeded"]);
+            .WithMessage(_ => localizer["MaxSupportingDocumentsExceeded"]);
 
         // Validate each file's name and allowed file type
         RuleForEach(x => x.AttachedFiles!)
             .Must(file => file != null && !string.IsNullOrWhiteSpace(file.Name))
-            .WithMessage(b => localizer["FileNameRequired"])
+            .WithMessage(_ => localizer["FileNameRequired"])
             .Must(file => file == null || file.Name == null || AllowedFileExtensions.Any(ext => 
             file.Name!.EndsWith(ext, StringComparison.OrdinalIgnoreCase)))
-            .WithMessage(b => localizer["InvalidFileTypeForSupportingDocuments"]);
+            .WithMessage(_ => localizer["InvalidFileTypeForSupportingDocuments"]);
     }
 }

@@ -30,31 +30,31 @@ public class CreateExtensionDtoValidator : AbstractValidator<CreateExtensionDto>
         // the call.
         RuleFor(x => x.ExtensionDate)
             .NotEmpty()
-            .WithMessage(b => localizer["ExtensionDateRequired"])
+            .WithMessage(_ => localizer["ExtensionDateRequired"])
             .GreaterThan(_ => DateTime.UtcNow)
-            .WithMessage(b => localizer["ExtensionDateMustBeFuture"]);
+            .WithMessage(_ => localizer["ExtensionDateMustBeFuture"]);
 
         RuleFor(x => x.Justification)
             .NotEmpty()
-            .WithMessage(b => localizer["JustificationRequired"])
+            .WithMessage(_ => localizer["JustificationRequired"])
             .MaximumLength(1000)
-            .WithMessage(b => localizer["JustificationMaxLength"]);
+            .WithMessage(_ => localizer["JustificationMaxLength"]);
 
         // Both amounts are optional; zero is allowed, only negative values fail.
         RuleFor(x => x.InsuranceValue)
             .GreaterThanOrEqualTo(0)
-            .WithMessage(b => localizer["InsuranceValueMustBeNonNegative"])
+            .WithMessage(_ => localizer["InsuranceValueMustBeNonNegative"])
             .When(x => x.InsuranceValue.HasValue);
 
         RuleFor(x => x.PatientValue)
             .GreaterThanOrEqualTo(0)
-            .WithMessage(b => localizer["PatientValueMustBeNonNegative"])
+            .WithMessage(_ => localizer["PatientValueMustBeNonNegative"])
             .When(x => x.PatientValue.HasValue);
 
         // Null passes; more than five documents fails.
         RuleFor(x => x.Documents)
             .Must(docs => docs == null || docs.Count <= 5)
-            .WithMessage(b => localizer["MaxSupportingDocumentsExceeded"]);
+            .WithMessage(_ => localizer["MaxSupportingDocumentsExceeded"]);
 
         // Child rules run only for a non-empty list, so each document needs an Id and a name with
         // an allowed suffix.
@@ -63,16 +63,16 @@ public class CreateExtensionDtoValidator : AbstractValidator<CreateExtensionDto>
             {
                 doc.RuleFor(d => d.Id)
                     .NotEmpty()
-                    .WithMessage(b => localizer["FileIdRequired"]);
+                    .WithMessage(_ => localizer["FileIdRequired"]);
 
                  // A null name fails NotEmpty only; the type check skips null to avoid reporting
                  // it twice.
                  doc.RuleFor(d => d.Name)
                 .NotEmpty()
-                .WithMessage(b => localizer["FileNameRequired"])
+                .WithMessage(_ => localizer["FileNameRequired"])
                 .Must(name => name == null || AllowedFileExtensions.Any(ext =>
                 name.EndsWith(ext, StringComparison.OrdinalIgnoreCase)))
-                .WithMessage(b => localizer["InvalidFileType"]);
+                .WithMessage(_ => localizer["InvalidFileType"]);
             })
             .When(x => x.Documents != null && x.Documents.Count > 0);
     }
