@@ -82,11 +82,11 @@ public class CreateApprovalRequestDtoValidator : AbstractValidator<CreateApprova
             .WithMessage(_ => localizer["MaxSupportingDocumentsExceeded"]);
 
         // Validate each file's name and allowed file type
-        RuleForEach(x => x.AttachedFiles!)
+        RuleForEach(x => x.AttachedFiles)
             .Must(file => file != null && !string.IsNullOrWhiteSpace(file.Name))
             .WithMessage(_ => localizer["FileNameRequired"])
             .Must(file => file == null || file.Name == null || AllowedFileExtensions.Any(ext => 
-            file.Name!.EndsWith(ext, StringComparison.OrdinalIgnoreCase)))
+            file.Name.EndsWith(ext, StringComparison.OrdinalIgnoreCase)))
             .WithMessage(_ => localizer["InvalidFileTypeForSupportingDocuments"]);
     }
 }
